@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Item : MonoBehaviour {
+
+    public string iName;
+    public Sprite iIcon;
+    public int iID;
+
+}
