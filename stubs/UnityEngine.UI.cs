@@ -1,0 +1,5 @@
+// Plain stand-in for Unity's UI: what the scripts call.
+namespace UnityEngine.UI;
+
+public class Text : Component { public string text; }
+public class Image : Component { public Sprite sprite; }
