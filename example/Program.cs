@@ -39,12 +39,13 @@ public static partial class Program {
         Send("Start");
     }
 
-    public static void Frame(string line) {
+    public static void Frame(string line, int steps = 1) {
         int cut = line.LastIndexOf(' ');
         Input.keyDown = line;
         if (cut > 0)
             Input.axes[line[..cut]] = float.Parse(line[cut..]);
-        Send("FixedUpdate");
+        while (steps-- > 0)
+            Send("FixedUpdate");
         Send("Update");
         Console.WriteLine($"{player.position} {player.GetChild(0).forward} {player.GetComponent<Rigidbody>().velocity} {Cursor.lockState} {string.Join(" ", slots.Select(s => $"{s.itemID}x{s.stackAmount}"))}");
     }

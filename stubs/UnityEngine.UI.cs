@@ -1,4 +1,4 @@
-// Plain stand-in for Unity's UI: what the scripts call.
+// Plain stand-in for Unity's UI.
 namespace UnityEngine.UI;
 
 public class Text : Component { public string text; }

@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine: what the scripts and example/ call.
+// Plain stand-in for Unity: what the scripts and example/ call.
 using static System.Reflection.BindingFlags;
 
 namespace UnityEngine;
@@ -71,7 +71,7 @@ public static class Physics {
         foreach (var o in GameObject.scene) {
             Vector3 d = o.transform.position + origin * -1;
             float t = Vector3.Dot(d, direction);
-            if (o.GetComponent<Collider>() is { } c && ((int)layerMask >> o.layer & 1) == 1 && t >= 0 && t <= maxDistance && Vector3.Dot(d, d) - t * t <= 0.5f * 0.5f)
+            if (o.GetComponent<Collider>() is { } c && ((int)layerMask >> o.layer & 1) == 1 && t >= 0 && t <= maxDistance && Vector3.Dot(d, d) - t * t <= 0.25f)
                 (maxDistance, hit.collider) = (t, c);
         }
         return hit.collider != null;

@@ -18,7 +18,7 @@ public class GameTests {
 
     [Fact]
     public void MouseTurnsUpToStraightUp() {
-        Frame("Mouse X 90");
+        Frame("Mouse X 90", 2);
         Assert.Equal("(0.71, 0.00, 0.71)", $"{player.forward}");
         Frame("Mouse Y 200");
         Frame("");
@@ -27,7 +27,7 @@ public class GameTests {
 
     [Fact]
     public void EscapeFreesCursorAndStopsLooking() {
-        Frame("escape");
+        Frame("escape", 0);
         Frame("Mouse X 90");
         Assert.Equal((CursorLockMode.None, 1f), (Cursor.lockState, player.forward.z));
         Frame("escape");
@@ -36,7 +36,7 @@ public class GameTests {
 
     [Fact]
     public void SpaceJumpsOnlyFromGround() {
-        Frame("space");
+        Frame("space", 0);
         player.gameObject.SendMessage("OnTriggerExit");
         Frame("space");
         Assert.Equal(Vector3.up * 4, player.GetComponent<Rigidbody>().velocity);
@@ -44,7 +44,7 @@ public class GameTests {
 
     [Fact]
     public void FStacksWhatIsInSightAndClearTakesOut() {
-        foreach (var line in new[] { "f", "f", "f", "Mouse X 36", "f" })
+        foreach (var line in new[] { "f", "f", "f", "Mouse X 90", "f" })
             Frame(line);
         Assert.Equal("2", slots[0].transform.GetChild(0).GetComponent<Text>().text);
         Assert.Equal((2, 1), (slots[1].itemID, slots[1].stackAmount));

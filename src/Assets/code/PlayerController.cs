@@ -39,7 +39,7 @@ public class PlayerController : MonoBehaviour
         locked = true;
     }
 
-    void FixedUpdate () {
+    void Update () {
         MovePlayer();
         EnableCursor();
         MoveHead();
